@@ -13,8 +13,8 @@ public class PlayerCollision : MonoBehaviour
             if (collision.collider.tag == "Obstacle")
             {
                 Destroy(player);
-                // Loads "EndMenu" by name, so that scene must exist in the build.
-                SceneManager.LoadScene("EndMenu");
+                // Loads "EndGame" by name, so that scene must exist in the build.
+                SceneManager.LoadScene("EndGame");
             }
         }
     }
